@@ -32,7 +32,7 @@ namespace GalaxyWebInstaller
             this.tabControl = new GalaxyWebInstaller.CustomTabControl();
             this.tabPageDownload = new System.Windows.Forms.TabPage();
             this.labelWelcome = new System.Windows.Forms.Label();
-            this.brademexGalaxy = new System.Windows.Forms.Label();
+            this.labelGalaxy = new System.Windows.Forms.Label();
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.labelDownloadSize = new System.Windows.Forms.Label();
             this.labelSpeed = new System.Windows.Forms.Label();
@@ -66,7 +66,7 @@ namespace GalaxyWebInstaller
             // tabPageDownload
             // 
             this.tabPageDownload.Controls.Add(this.labelWelcome);
-            this.tabPageDownload.Controls.Add(this.brademexGalaxy);
+            this.tabPageDownload.Controls.Add(this.labelGalaxy);
             this.tabPageDownload.Controls.Add(this.progressBar);
             this.tabPageDownload.Controls.Add(this.labelDownloadSize);
             this.tabPageDownload.Controls.Add(this.labelSpeed);
@@ -85,14 +85,14 @@ namespace GalaxyWebInstaller
             this.labelWelcome.Size = new System.Drawing.Size(0, 13);
             this.labelWelcome.TabIndex = 0;
             // 
-            // brademexGalaxy
+            // labelGalaxy
             // 
-            this.brademexGalaxy.AutoSize = true;
-            this.brademexGalaxy.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
-            this.brademexGalaxy.Location = new System.Drawing.Point(12, 36);
-            this.brademexGalaxy.Name = "brademexGalaxy";
-            this.brademexGalaxy.Size = new System.Drawing.Size(0, 20);
-            this.brademexGalaxy.TabIndex = 1;
+            this.labelGalaxy.AutoSize = true;
+            this.labelGalaxy.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.labelGalaxy.Location = new System.Drawing.Point(12, 36);
+            this.labelGalaxy.Name = "labelGalaxy";
+            this.labelGalaxy.Size = new System.Drawing.Size(0, 20);
+            this.labelGalaxy.TabIndex = 1;
             // 
             // progressBar
             // 
@@ -218,7 +218,7 @@ namespace GalaxyWebInstaller
         private CustomTabControl tabControl;
         private System.Windows.Forms.TabPage tabPageDownload;
         private System.Windows.Forms.Label labelWelcome;
-        private System.Windows.Forms.Label brademexGalaxy;
+        private System.Windows.Forms.Label labelGalaxy;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Label labelDownloadSize;
         private System.Windows.Forms.Label labelSpeed;

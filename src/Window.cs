@@ -27,7 +27,7 @@ namespace GalaxyWebInstaller
             InitializeComponent();
             Text = GetString("windowName");
             labelWelcome.Text = GetString("labelWelcome");
-            brademexGalaxy.Text = GetString("brademexGalaxy");
+            labelGalaxy.Text = GetString("labelGalaxy");
             buttonDownloadAbort.Text = GetString("buttonDownloadAbort");
             labelWaitEnd.Text = GetString("labelWaitEnd");
             buttonErrorExit.Text = GetString("buttonErrorExit");

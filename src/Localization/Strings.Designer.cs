@@ -232,18 +232,18 @@ namespace GalaxyWebInstaller.Localization
 				return ResourceManager.GetString("exitMsgTitle_GWENT_CN", resourceCulture);
 			}
 		}
-		internal static string brademexGalaxy
+		internal static string labelGalaxy
 		{
 			get
 			{
-				return ResourceManager.GetString("brademexGalaxy", resourceCulture);
+				return ResourceManager.GetString("labelGalaxy", resourceCulture);
 			}
 		}
-		internal static string brademexGalaxy_GWENT_CN
+		internal static string labelGalaxy_GWENT_CN
 		{
 			get
 			{
-				return ResourceManager.GetString("brademexGalaxy_GWENT_CN", resourceCulture);
+				return ResourceManager.GetString("labelGalaxy_GWENT_CN", resourceCulture);
 			}
 		}
 		internal static string labelDownloadSize
