@@ -11,7 +11,7 @@ namespace GalaxyWebInstaller
         {
             // This product id switches to the "_GWENT_CN" resource variant. Callers that pass no
             // id always get the base resource.
-            if (productId == "1781625612") //GWENT PROD ID.
+            if (productId == Program.GWENT_CN)
                 resourceName = resourceName + "_GWENT_CN";
             return Strings.ResourceManager.GetString(resourceName);
         }

@@ -13,7 +13,7 @@ namespace GalaxyWebInstaller
             // Logs go under the machine-wide CommonApplicationData folder, so all users write to
             // the same place.
             _logFolder = @"\GOG.com\Galaxy\logs\";
-            if (productId == "1781625612") //GWENT PROD ID.
+            if (productId == Program.GWENT_CN)
             {
                 _logFolder = @"\GOG.com\GwentLauncher\logs\";
             }
