@@ -72,7 +72,6 @@ namespace GalaxyWebInstaller
         /// </summary>
         private static double GetSpeed()
         {
-            double speed = 0;
             double avg = 0;
             int n = 1;
             for (int i = 0; i < _downloadSpeedSnapshots.Length; i++)
@@ -80,8 +79,7 @@ namespace GalaxyWebInstaller
                 avg += _downloadSpeedSnapshots[i] * 0.2*(i+1);
                 n++;
             }
-            speed += avg/n;
-            return speed;
+            return avg/n;
         }
 
         public static String GetSpeedString()
@@ -113,10 +111,9 @@ namespace GalaxyWebInstaller
             return String.Format("{0:D2}:{1:D2}:{2:D2}",time.Hours,time.Minutes,time.Seconds);
         }
 
-        public static String GetSizeString(String _productId)
+        public static String GetSizeString(String productId)
         {
-            var size = String.Format(getLocalizationString("labelDownloadSize", _productId), Math.Round(_dataDownloaded / (1024 * 1024)), Math.Round(_totalDataToDownload / (1024 * 1024)), getLocalizationString("size", _productId));
-            return size;
+            return String.Format(getLocalizationString("labelDownloadSize", productId), Math.Round(_dataDownloaded / (1024 * 1024)), Math.Round(_totalDataToDownload / (1024 * 1024)), getLocalizationString("size", productId));
         }
     }
 }

@@ -10,8 +10,7 @@ namespace GalaxyWebInstaller
             JavaScriptSerializer serializer = new JavaScriptSerializer();
             // Keys absent from the text leave their properties null, or 0 and false, so callers
             // must check content and windows before use.
-            var jsonDes = serializer.Deserialize<RemoteConfigJson>(text);
-            return jsonDes;
+            return serializer.Deserialize<RemoteConfigJson>(text);
         }
     }
 
